@@ -189,4 +189,9 @@ namespace DalnoVan.Service.Business
 
         #endregion Methods
     }
+
+    /// <summary>
+    /// Called with the new account when the account changes.
+    /// </summary>
+    public delegate void AccountChangedHandler(DalnoVan.Common.Entities.IAccountInfo newAccount);
 }

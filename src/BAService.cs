@@ -62,6 +62,7 @@ namespace DalnoVan.Service.Business
 
         public void RegisterIniObject(IInitializable iniObject)
         {
+            _iniList.Add(iniObject);
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 namespace DalnoVan.Service.Business.Progress
 {
     using DalnoVan.Entities.Progress;
-    using DalnoVan.Entities.Service.Consolidated;
     using System;
     using System.Timers;
 

@@ -18,9 +18,9 @@ namespace DalnoVan.Service.Business.Utils
         /// </summary>
         public static bool IsAccountAllowedUnderCurrentWindowds(IAccountInfo accountInfo)
         {
-            // Despite its name, true means allowed. It is set to false when the OS matches the
-            // list.
-            bool restriction = true;
+            // Despite its name, true means allowed. A Home profile starts as not allowed and is
+            // allowed when the OS matches the list.
+            bool restriction = accountInfo.UserProfile != UserProfileTypes.Home;
 
             if (accountInfo.UserProfile == UserProfileTypes.Home)
             {
@@ -28,7 +28,7 @@ namespace DalnoVan.Service.Business.Utils
                 {
                     if(osRestrictedForHomeAccount[i] == Win32.FullOsVersion)
                     {
-                        restriction = false;
+                        restriction = true;
                         break;
                     }
                 }

@@ -1,0 +1,16 @@
+#region Usings
+
+using System;
+
+#endregion
+
+namespace DalnoVan.Common.Entities
+{
+    /// <summary>
+    /// The account's certificate key.
+    /// </summary>
+    [Serializable]
+    public class Key
+    {
+    }
+}

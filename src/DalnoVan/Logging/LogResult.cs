@@ -1,0 +1,10 @@
+namespace DalnoVan.Logging
+{
+    /// <summary>
+    /// The result that a log entry tells of.
+    /// </summary>
+    public enum LogResult
+    {
+        Successful
+    }
+}
