@@ -158,9 +158,10 @@ namespace DalnoVan.Service.Business
         {
             // Local subscribers run first. An exception thrown by one of them propagates, and the
             // remote notification below is then never sent.
-            if (accountChanged != null)
+            AccountChangedHandler handler = accountChanged;
+            if (handler != null)
             {
-                accountChanged(newAccount);
+                handler(newAccount);
             }
 
             // A failure in the remote notification is swallowed, so an account change never fails

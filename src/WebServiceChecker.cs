@@ -74,9 +74,10 @@ namespace DalnoVan.Service.Business
                     }
                     // Listeners are told after every pass, whether or not anything changed. They
                     // run on the checker thread.
-                    if (OnlineBackupServiceModeChanged != null)
+                    EventHandler handler = OnlineBackupServiceModeChanged;
+                    if (handler != null)
                     {
-                        OnlineBackupServiceModeChanged(this, EventArgs.Empty);
+                        handler(this, EventArgs.Empty);
                     }
                     Thread.Sleep(LoggingInterval);
                 }
@@ -92,7 +93,8 @@ namespace DalnoVan.Service.Business
         /// <summary>
         /// Picks the next wait in milliseconds. While connected it is always 30000. While
         /// disconnected it depends on the failed-login count: 0 to 2 give 5000, 3 gives 300000, and
-        /// 4 or more double the previous wait, so 300000 becomes 600000 and then 1200000.
+        /// 4 or more double the previous wait, so 300000 becomes 600000 and then 1200000, up to
+        /// int.MaxValue, the longest wait Thread.Sleep takes.
         /// </summary>
         private int GetLoggingInterval(bool isApplicationConnected, int failedLoginsQuantity,
             int previouslyWaitTime)
@@ -116,7 +118,7 @@ namespace DalnoVan.Service.Business
                         break;
                     default:
                         // then, each time period increased by two
-                        LoggingInterval = previouslyWaitTime * 2;
+                        LoggingInterval = (int)Math.Min(2L * previouslyWaitTime, int.MaxValue);
                         break;
                 }
             }

@@ -39,7 +39,7 @@ namespace DalnoVan.Service.Tests
             subject.Notify(NMode.Backup_Progress, new NotificationProgressData { TotalBytes = 100, TotalProcessedBytes = 40 });
 
             ProgressData progress = manager.ProgressGetter();
-            Assert.Equal(new ProgressText("BACKUP_PERFORM_TASK", "Nightly"), progress.Folder);
+            Assert.Equal(new ProgressText("Performing the backup task", "Nightly"), progress.Folder);
             Assert.Equal(new FileProgressText("Backing up", "/data/a.txt"), progress.File);
             Assert.Equal(40, progress.Progress.TotalProcessedBytes);
 
@@ -81,7 +81,7 @@ namespace DalnoVan.Service.Tests
             {
                 subject.Notify(NMode.Backup_Started, "Nightly");
                 subject.Notify(NMode.Backup_Finished, null);
-                Assert.Null(manager.ProgressGetter().Folder);
+                Assert.Equal(ProgressText.Empty, manager.ProgressGetter().Folder);
                 Thread.Sleep(300);
                 Assert.DoesNotContain("shutdown", written());
 

@@ -155,6 +155,8 @@ namespace DalnoVan.Service.Tests
             Assert.Equal(5000, Interval(false, 2, 30000));
             Assert.Equal(300000, Interval(false, 3, 5000));
             Assert.Equal(600000, Interval(false, 4, 300000));
+            // Doubling 1228800000 would overflow to a negative wait, which ends the checker.
+            Assert.Equal(int.MaxValue, Interval(false, 16, 1228800000));
         }
 
         private static void CheckOnce()

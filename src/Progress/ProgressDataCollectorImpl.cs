@@ -38,14 +38,16 @@ namespace DalnoVan.Service.Business.Progress
         #region IProgressDataCollector
 
         /// <summary>
-        /// Replaces the current progress but leaves the changed flag and the last delta base as
-        /// they were.
+        /// Replaces the current progress with blank lines and fresh sizes and marks it changed, so
+        /// that a delta shows the cleared parts instead of the nulls of unchanged ones.
         /// </summary>
         public void Clear()
         {
             lock (curProgLocker)
             {
                 currentProgress = new ProgressData();
+                FolderText = ProgressText.Empty;
+                SizeProgress = new ProcessedSizeProgressData();
             }
         }
 

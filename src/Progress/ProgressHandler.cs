@@ -65,7 +65,7 @@ namespace DalnoVan.Service.Business.Progress
                 {
                     dataCollector.Clear();
                     dataCollector.FolderText = new FileProgressText(
-                        "BACKUP_PERFORM_TASK", 
+                        ResourceStrings.GetString("BACKUP_PERFORM_TASK"), 
                         (string)data
                     );
                     break;
