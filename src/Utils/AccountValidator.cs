@@ -9,7 +9,7 @@ namespace DalnoVan.Service.Business.Utils
         /// <summary>
         /// Windows versions listed here are the ones on which a Home profile is allowed.
         /// </summary>
-        private static readonly FullOSVersion[] osRestrictedForHomeAccount =
+        private static readonly FullOSVersion[] osAllowedForHomeAccount =
             new[] { FullOSVersion.WinXP, FullOSVersion.WinStarter, FullOSVersion.Win7, FullOSVersion.Server2008R2, FullOSVersion.Server2003, FullOSVersion.Server2003R2, FullOSVersion.Server2008};
 
         /// <summary>
@@ -18,23 +18,22 @@ namespace DalnoVan.Service.Business.Utils
         /// </summary>
         public static bool IsAccountAllowedUnderCurrentWindowds(IAccountInfo accountInfo)
         {
-            // Despite its name, true means allowed. A Home profile starts as not allowed and is
-            // allowed when the OS matches the list.
-            bool restriction = accountInfo.UserProfile != UserProfileTypes.Home;
+            // A Home profile starts as not allowed and is allowed when the OS matches the list.
+            bool allowed = accountInfo.UserProfile != UserProfileTypes.Home;
 
             if (accountInfo.UserProfile == UserProfileTypes.Home)
             {
-                for (int i = 0; i < osRestrictedForHomeAccount.Length; i++)
+                for (int i = 0; i < osAllowedForHomeAccount.Length; i++)
                 {
-                    if(osRestrictedForHomeAccount[i] == Win32.FullOsVersion)
+                    if(osAllowedForHomeAccount[i] == Win32.FullOsVersion)
                     {
-                        restriction = true;
+                        allowed = true;
                         break;
                     }
                 }
             }
 
-            return restriction;
+            return allowed;
         }
     }
 }
