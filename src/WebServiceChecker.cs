@@ -68,8 +68,7 @@ namespace DalnoVan.Service.Business
                     else
                     {
                         failedLoginsQuantity = 0;
-                        DateTime failedDate = Singleton<Common.Entities.Settings.ServiceSettingsEngine>.Instance.Settings.FirstFailedLoginDate;
-                        if (failedDate != DateTime.MinValue)
+                        if (Singleton<Common.Entities.Settings.ServiceSettingsEngine>.Instance.Settings.FirstFailedLoginDate != DateTime.MinValue)
                             Singleton<Common.Entities.Settings.ServiceSettingsEngine>.Instance.Settings.FirstFailedLoginDate = DateTime.MinValue;
                     }
                     // Listeners are told after every pass, whether or not anything changed. They
@@ -185,24 +184,24 @@ namespace DalnoVan.Service.Business
             bool credentialExpried = false;
             // If MaximumServiceRetryCount is zero or less, no attempt is made and the status is
             // recorded as disconnected.
-            for (int sleepCount = 0; sleepCount < MaximumServiceRetryCount; sleepCount++)
+            for (int attempt = 0; attempt < MaximumServiceRetryCount; attempt++)
             {
                 // Each retry raises the timeout by 4000 ms: 4000 on the first try, 8000 on the
                 // second, 12000 on the third.
-                webService.Timeout = 4000 * (sleepCount + 1);
+                webService.Timeout = 4000 * (attempt + 1);
                 try
                 {
                     this.RefreshAccountInfo();
                     DoCheckMessage();
                     connectSuccessfull = true;
                 }
-                catch (Exception ms)
+                catch (Exception ex)
                 {
                     connectSuccessfull = false;
                     // A failure whose message contains this code counts as an expired credential
                     // and ends the retries. Any other failure retries until
                     // MaximumServiceRetryCount is used up.
-                    credentialExpried = ms.Message.Contains("BAWS015002");
+                    credentialExpried = ex.Message.Contains("BAWS015002");
                 }
                 if (connectSuccessfull || credentialExpried)
                 {
