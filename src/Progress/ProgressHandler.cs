@@ -26,7 +26,7 @@ namespace DalnoVan.Service.Business.Progress
         #region Fields
         
         private readonly ProgressDataCollectorImpl dataCollector;
-        private IServiceProgressManager prorgMan;
+        private IServiceProgressManager progressManager;
 
         #endregion
 
@@ -345,9 +345,9 @@ namespace DalnoVan.Service.Business.Progress
         /// </summary>
         public void Subscribe()
         {
-            prorgMan = FactoryManager.Instance.ServerRemoteObjectsFatory.ProgressManager;
-            prorgMan.ProgressGetter = GetCurrentProgress;
-            prorgMan.NextProgressGetter = GetNextProgress;
+            progressManager = FactoryManager.Instance.ServerRemoteObjectsFatory.ProgressManager;
+            progressManager.ProgressGetter = GetCurrentProgress;
+            progressManager.NextProgressGetter = GetNextProgress;
         }
 
         private ProgressData GetCurrentProgress()
